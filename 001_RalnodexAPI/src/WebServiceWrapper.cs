@@ -1,0 +1,61 @@
+using System.Net;
+using System.Text;
+using System;
+using System.IO;
+using Ralnodex.API.XML;
+
+namespace Ralnodex.API
+{
+	class WebServiceWrapper
+	{
+		public RespostaRequisicao EnviarRequisicao(string postData, string ralnodexGatewayURL)
+		{
+			//Recupera os bytes do post
+			ASCIIEncoding encoding = new ASCIIEncoding();
+			// The message is prefixed with the form field name "mensagem" and encoded as ASCII, so
+			// characters outside ASCII become '?'.
+			byte[] data = encoding.GetBytes("mensagem=" + postData);
+
+			//Configura o request (HTTP)
+			HttpWebRequest request = (HttpWebRequest)WebRequest.Create(ralnodexGatewayURL);
+			request.Method = "POST";
+			request.ContentType = "application/x-www-form-urlencoded";
+			// ContentLength must equal the byte count written below, or the request fails.
+			request.ContentLength = data.Length;
+
+			//Envia o Request
+			Stream newStream = request.GetRequestStream();
+			newStream.Write(data, 0, data.Length);
+			// The request stream must be closed before GetResponse is called.
+			newStream.Close();
+
+			//Recupera a resposta
+			WebResponse response = request.GetResponse();
+			Stream responseStream = response.GetResponseStream();
+
+			//Efetua a leitura da resposta
+			Encoding ResponseEncoding = Encoding.Default;
+			StreamReader reader = new StreamReader(responseStream, ResponseEncoding);
+
+			//Gera o buffer da resposta
+			Char[] readBuffer = new Char[256];
+
+			//Le o primeiro bloco da resposta
+			int count = reader.Read(readBuffer, 0, readBuffer.Length);
+
+			//Cria uma string para simples conversao
+			StringBuilder stringResposta = new StringBuilder();
+
+			// Read returns 0 only at the end of the stream, so the loop collects the whole reply
+			// in 256-character blocks.
+			while (count > 0)
+			{
+				stringResposta.Append(new String(readBuffer, 0, count));
+				count = reader.Read(readBuffer, 0, readBuffer.Length);
+			}
+
+			//Converte resposta do gateway para RespostaRequisicao
+			return ConversorResultadoGatewayXML.Parse(stringResposta.ToString());
+		}
+	}
+}

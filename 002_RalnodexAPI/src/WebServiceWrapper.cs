@@ -1,0 +1,64 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Text;
+using Ralnodex.API.XML;
+
+namespace Ralnodex.API
+{
+    class WebServiceWrapper
+    {
+        /// <summary>
+        /// Método responsável pelo envio de uma requisição de transação para a Ralnodex
+        /// </summary>
+        /// <param name="postData">XML da requisição</param>
+        /// <param name="ralnodexGatewayURL">URL da Ralnodex para onde deve ser enviado a requisição</param>
+        public RespostaRequisicao EnviarRequisicao(string postData, string ralnodexGatewayURL)
+        {
+            // Converte String usando ASCII
+            ASCIIEncoding encoding = new ASCIIEncoding();
+            // The XML is sent as the form field "mensagem" without URL encoding, and ASCII turns
+            // any character above 127 into '?', so accented names or descriptions reach the server
+            // altered.
+            Byte[] dadosParaEnvio = encoding.GetBytes("mensagem=" + postData);
+
+            // Montagem do cabeçalho da requisição
+            HttpWebRequest httpWebRequest = (HttpWebRequest)HttpWebRequest.Create(ralnodexGatewayURL);
+            httpWebRequest.Method = "POST";
+            httpWebRequest.ContentType = "application/x-www-form-urlencoded";
+            // ContentLength must equal the exact byte count written below, or the request stream
+            // throws on close.
+            httpWebRequest.ContentLength = dadosParaEnvio.Length;
+
+            // Envia a requisição para o servidor
+            Stream dataStream = httpWebRequest.GetRequestStream();
+            dataStream.Write(dadosParaEnvio, 0, dadosParaEnvio.Length);
+            // Closing the request stream before GetResponse completes the upload; the response is
+            // read only after this.
+            dataStream.Close();
+
+            // Obtem e armazena a resposta do servidor
+            WebResponse resposta = httpWebRequest.GetResponse();
+            Stream streamResposta = resposta.GetResponseStream();
+            // The reply is decoded with the machine's default ANSI code page rather than a
+            // declared charset.
+            Encoding EncodingDoStream = Encoding.Default;
+            StreamReader streamDoResponseStream = new StreamReader(streamResposta, EncodingDoStream);
+            char[] carregaDados = new char[256];
+            int count = streamDoResponseStream.Read(carregaDados, 0, carregaDados.Length);
+            StringBuilder respDoStreamSB = new StringBuilder();
+
+            // Read returns 0 only at end of stream, so the loop collects the whole reply in
+            // 256-char chunks.
+            while (count > 0)
+            {
+                respDoStreamSB.Append(new String(carregaDados, 0, count));
+                count = streamDoResponseStream.Read(carregaDados, 0, carregaDados.Length);
+            }
+
+            RespostaRequisicao resposatRequisicao = ConversorResultadoGatewayXML.Parse(respDoStreamSB.ToString());
+
+            return resposatRequisicao;
+        }
+    }
+}
