@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace Ralnodex.API.Requisicao
 {
@@ -48,13 +49,11 @@ namespace Ralnodex.API.Requisicao
             string descricao)
         {
             this.Numero = numero;
-            // "G" keeps the decimal's own scale and uses the current culture's separator, e.g.
-            // 10.50m -> "10.50" or "10,50", not the cents form 1050 described for Valor.
-            this.Valor = valor.ToString("G");
+            // In cents with no separator, in any culture: 10.50m -> "1050".
+            this.Valor = (valor * 100).ToString("0", CultureInfo.InvariantCulture);
             this.Moeda = moeda;
-            // The format has no time zone or fraction, e.g. 2005-06-13T14:00:17; the custom ':'
-            // separator is culture-dependent.
-            this.Data = data.ToString("yyyy-MM-ddTHH:mm:ss");
+            // The format has no time zone or fraction, e.g. 2005-06-13T14:00:17, in any culture.
+            this.Data = data.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture);
             this.Descricao = descricao;
 
         }

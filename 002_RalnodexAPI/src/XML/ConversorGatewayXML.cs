@@ -24,9 +24,9 @@ namespace Ralnodex.API.XML
             XmlElement nodDadosCartao = XmlTagBuilder.CreateXmlElement("dados-portador");
             nodDadosCartao.AppendChild(XmlTagBuilder.CreateXmlElement("numero", gateway.Cliente.Cartao.NumeroCartao));
             nodDadosCartao.AppendChild(XmlTagBuilder.CreateXmlElement("validade", gateway.Cliente.Cartao.DataExpiracao));
-            // The indicator is fixed at "1" and the codigo-seguranca element is always written,
-            // empty when no code was given; Cartao.UsarCodigoSeguranca is not used here.
-            nodDadosCartao.AppendChild(XmlTagBuilder.CreateXmlElement("indicador", "1"));
+            // The indicator is Cartao.UsarCodigoSeguranca ("0" when no code was given); the
+            // codigo-seguranca element is always written, empty when no code was given.
+            nodDadosCartao.AppendChild(XmlTagBuilder.CreateXmlElement("indicador", gateway.Cliente.Cartao.UsarCodigoSeguranca));
             nodDadosCartao.AppendChild(XmlTagBuilder.CreateXmlElement("codigo-seguranca", gateway.Cliente.Cartao.CodigoSeguranca));
             noRequisicaoTransacao.AppendChild(nodDadosCartao);
 
