@@ -1,0 +1,73 @@
+using System.Configuration;
+using System.Globalization;
+using Ralnodex.API;
+using RalnodexGateway;
+using Xunit;
+
+namespace Ralnodex.API.Tests
+{
+    public class GatewayTests
+    {
+        static GatewayTests()
+        {
+            new Servidor(ConfigurationManager.AppSettings["RalnodexGatewayURL"],
+                ConfigurationManager.AppSettings["RalnodexGatewayAffiliateNumber"],
+                ConfigurationManager.AppSettings["RalnodexGatewayAccessKey"]).Iniciar();
+        }
+
+        private static RespostaRequisicao Autorizar(string numeroCartao, string codigoSeguranca, bool capturar)
+        {
+            // A culture whose decimal and time separators differ from the gateway's format.
+            CultureInfo cultura = (CultureInfo)CultureInfo.GetCultureInfo("pt-BR").Clone();
+            cultura.DateTimeFormat.TimeSeparator = ".";
+            CultureInfo.CurrentCulture = cultura;
+
+            IGateway gateway = Gateway.Construir();
+            gateway.HabilitarCapturaAutomatica = capturar;
+            return gateway.Autorizar(new Venda
+            {
+                NumeroUnico = "1001",
+                BandeiraCartao = "visa",
+                NomeCliente = "Maria Silva",
+                NumeroCartao = numeroCartao,
+                DataExpiracaoCartao = "12/28",
+                CodigoSeguranca = codigoSeguranca,
+                Parcelas = 3,
+                Valor = 10.50m,
+                DescricaoProduto = "Camisa"
+            });
+        }
+
+        [Theory]
+        [InlineData("123", false, "4")]
+        [InlineData("123", true, "6")]
+        [InlineData("", false, "4")] // no security code: indicador 0 reaches the gateway
+        public void AutorizaVenda(string codigoSeguranca, bool capturar, string status)
+        {
+            RespostaRequisicao resposta = Autorizar("4111111111111111", codigoSeguranca, capturar);
+
+            Assert.False(resposta.OcorreuErro, resposta.XML);
+            Assert.Equal(status, resposta.Status);
+            Assert.NotEmpty(resposta.TransacaoID);
+            Assert.NotEmpty(resposta.Autorizacao.NSU);
+            Assert.Equal("1001", resposta.Pedido.Numero);
+            Assert.Equal("1050", resposta.Pedido.Valor);
+            Assert.Equal("1050", resposta.Autorizacao.Valor);
+            Assert.Matches(@"^\d{4}-\d\d-\d\dT\d\d:\d\d:\d\d$", resposta.Pedido.DataHora);
+            Assert.Equal("visa", resposta.FormaPagamento.Bandeira);
+            Assert.Equal("3", resposta.FormaPagamento.Parcelas);
+        }
+
+        [Fact]
+        public void CartaoVazioDevolveErroDoGateway()
+        {
+            RespostaRequisicao resposta = Autorizar("", "123", false);
+
+            Assert.True(resposta.OcorreuErro);
+            Assert.NotEmpty(resposta.CodigoErro);
+            Assert.NotEmpty(resposta.MensagemErro);
+            Assert.NotNull(resposta.Autorizacao);
+            Assert.Null(resposta.Autorizacao.Codigo);
+        }
+    }
+}
