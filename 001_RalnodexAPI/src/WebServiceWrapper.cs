@@ -2,6 +2,7 @@ using System.Net;
 using System.Text;
 using System;
 using System.IO;
+using System.Web;
 using Ralnodex.API.XML;
 
 namespace Ralnodex.API
@@ -12,9 +13,9 @@ namespace Ralnodex.API
 		{
 			//Recupera os bytes do post
 			ASCIIEncoding encoding = new ASCIIEncoding();
-			// The message is prefixed with the form field name "mensagem" and encoded as ASCII, so
-			// characters outside ASCII become '?'.
-			byte[] data = encoding.GetBytes("mensagem=" + postData);
+			// The message is sent as the form field "mensagem", URL-encoded in ISO-8859-1 as its
+			// declaration says, so accents, '&', '+' and '%' reach the server unaltered.
+			byte[] data = encoding.GetBytes("mensagem=" + HttpUtility.UrlEncode(postData, Encoding.Latin1));
 
 			//Configura o request (HTTP)
 			HttpWebRequest request = (HttpWebRequest)WebRequest.Create(ralnodexGatewayURL);
@@ -30,12 +31,12 @@ namespace Ralnodex.API
 			newStream.Close();
 
 			//Recupera a resposta
-			WebResponse response = request.GetResponse();
-			Stream responseStream = response.GetResponseStream();
+			using WebResponse response = request.GetResponse();
+			using Stream responseStream = response.GetResponseStream();
 
 			//Efetua a leitura da resposta
 			Encoding ResponseEncoding = Encoding.Default;
-			StreamReader reader = new StreamReader(responseStream, ResponseEncoding);
+			using StreamReader reader = new StreamReader(responseStream, ResponseEncoding);
 
 			//Gera o buffer da resposta
 			Char[] readBuffer = new Char[256];

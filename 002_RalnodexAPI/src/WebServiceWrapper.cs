@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Net;
 using System.Text;
+using System.Web;
 using Ralnodex.API.XML;
 
 namespace Ralnodex.API
@@ -17,10 +18,9 @@ namespace Ralnodex.API
         {
             // Converte String usando ASCII
             ASCIIEncoding encoding = new ASCIIEncoding();
-            // The XML is sent as the form field "mensagem" without URL encoding, and ASCII turns
-            // any character above 127 into '?', so accented names or descriptions reach the server
-            // altered.
-            Byte[] dadosParaEnvio = encoding.GetBytes("mensagem=" + postData);
+            // The XML is sent as the form field "mensagem", URL-encoded in ISO-8859-1 as its
+            // declaration says, so accents, '&', '+' and '%' reach the server unaltered.
+            Byte[] dadosParaEnvio = encoding.GetBytes("mensagem=" + HttpUtility.UrlEncode(postData, Encoding.Latin1));
 
             // Montagem do cabeçalho da requisição
             HttpWebRequest httpWebRequest = (HttpWebRequest)HttpWebRequest.Create(ralnodexGatewayURL);
@@ -38,12 +38,12 @@ namespace Ralnodex.API
             dataStream.Close();
 
             // Obtem e armazena a resposta do servidor
-            WebResponse resposta = httpWebRequest.GetResponse();
-            Stream streamResposta = resposta.GetResponseStream();
+            using WebResponse resposta = httpWebRequest.GetResponse();
+            using Stream streamResposta = resposta.GetResponseStream();
             // The reply is decoded with the machine's default ANSI code page rather than a
             // declared charset.
             Encoding EncodingDoStream = Encoding.Default;
-            StreamReader streamDoResponseStream = new StreamReader(streamResposta, EncodingDoStream);
+            using StreamReader streamDoResponseStream = new StreamReader(streamResposta, EncodingDoStream);
             char[] carregaDados = new char[256];
             int count = streamDoResponseStream.Read(carregaDados, 0, carregaDados.Length);
             StringBuilder respDoStreamSB = new StringBuilder();

@@ -47,7 +47,7 @@ namespace RalnodexGateway
         private void Atender(HttpListenerContext contexto)
         {
             string corpo = new StreamReader(contexto.Request.InputStream, Encoding.ASCII).ReadToEnd();
-            byte[] resposta = new UTF8Encoding(false).GetBytes(Responder(HttpUtility.ParseQueryString(corpo)["mensagem"]));
+            byte[] resposta = new UTF8Encoding(false).GetBytes(Responder(HttpUtility.ParseQueryString(corpo, Encoding.Latin1)["mensagem"]));
             contexto.Response.ContentType = "text/xml; charset=utf-8";
             contexto.Response.ContentLength64 = resposta.Length;
             contexto.Response.OutputStream.Write(resposta, 0, resposta.Length);

@@ -15,7 +15,7 @@ namespace Ralnodex.API.Tests
                 ConfigurationManager.AppSettings["RalnodexGatewayAccessKey"]).Iniciar();
         }
 
-        private static RespostaRequisicao Autorizar(string numeroCartao, string codigoSeguranca, bool capturar)
+        private static RespostaRequisicao Autorizar(string numeroUnico, string numeroCartao, string codigoSeguranca, bool capturar)
         {
             // A culture whose decimal and time separators differ from the gateway's format.
             CultureInfo cultura = (CultureInfo)CultureInfo.GetCultureInfo("pt-BR").Clone();
@@ -26,7 +26,7 @@ namespace Ralnodex.API.Tests
             gateway.HabilitarCapturaAutomatica = capturar;
             return gateway.Autorizar(new Venda
             {
-                NumeroUnico = "1001",
+                NumeroUnico = numeroUnico,
                 BandeiraCartao = "visa",
                 NomeCliente = "Maria Silva",
                 NumeroCartao = numeroCartao,
@@ -39,18 +39,19 @@ namespace Ralnodex.API.Tests
         }
 
         [Theory]
-        [InlineData("123", false, "4")]
-        [InlineData("123", true, "6")]
-        [InlineData("", false, "4")] // no security code: indicador 0 reaches the gateway
-        public void AutorizaVenda(string codigoSeguranca, bool capturar, string status)
+        [InlineData("1001", "123", false, "4")]
+        [InlineData("1001", "123", true, "6")]
+        [InlineData("1001", "", false, "4")] // no security code: indicador 0 reaches the gateway
+        [InlineData("Pedido nº 1001 & 2+3", "123", false, "4")] // the form body keeps accents, & and +
+        public void AutorizaVenda(string numeroUnico, string codigoSeguranca, bool capturar, string status)
         {
-            RespostaRequisicao resposta = Autorizar("4111111111111111", codigoSeguranca, capturar);
+            RespostaRequisicao resposta = Autorizar(numeroUnico, "4111111111111111", codigoSeguranca, capturar);
 
             Assert.False(resposta.OcorreuErro, resposta.XML);
             Assert.Equal(status, resposta.Status);
             Assert.NotEmpty(resposta.TransacaoID);
             Assert.NotEmpty(resposta.Autorizacao.NSU);
-            Assert.Equal("1001", resposta.Pedido.Numero);
+            Assert.Equal(numeroUnico, resposta.Pedido.Numero);
             Assert.Equal("1050", resposta.Pedido.Valor);
             Assert.Equal("1050", resposta.Autorizacao.Valor);
             Assert.Matches(@"^\d{4}-\d\d-\d\dT\d\d:\d\d:\d\d$", resposta.Pedido.DataHora);
@@ -61,7 +62,7 @@ namespace Ralnodex.API.Tests
         [Fact]
         public void CartaoVazioDevolveErroDoGateway()
         {
-            RespostaRequisicao resposta = Autorizar("", "123", false);
+            RespostaRequisicao resposta = Autorizar("1001", "", "123", false);
 
             Assert.True(resposta.OcorreuErro);
             Assert.NotEmpty(resposta.CodigoErro);

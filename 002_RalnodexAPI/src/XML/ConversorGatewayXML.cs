@@ -52,8 +52,7 @@ namespace Ralnodex.API.XML
 
         public override string ToString()
         {
-            // The declaration claims ISO-8859-1, while WebServiceWrapper encodes the body as
-            // ASCII.
+            // WebServiceWrapper URL-encodes the body in ISO-8859-1, as the declaration says.
             string xmlString = "<?xml version=\"1.0\" encoding=\"ISO-8859-1\"?>" + noRequisicaoTransacao.OuterXml;
 
             return xmlString;
