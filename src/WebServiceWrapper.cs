@@ -17,10 +17,9 @@ namespace Ralnodex.API
         public RespostaRequisicao EnviarRequisicao(string postData, string ralnodexGatewayURL)
         {
             // Converte String usando ASCII
-            ASCIIEncoding encoding = new ASCIIEncoding();
             // The XML is sent as the form field "mensagem", URL-encoded in ISO-8859-1 as its
             // declaration says, so accents, '&', '+' and '%' reach the server unaltered.
-            Byte[] dadosParaEnvio = encoding.GetBytes("mensagem=" + HttpUtility.UrlEncode(postData, Encoding.Latin1));
+            Byte[] dadosParaEnvio = Encoding.ASCII.GetBytes("mensagem=" + HttpUtility.UrlEncode(postData, Encoding.Latin1));
 
             // Montagem do cabeçalho da requisição
             HttpWebRequest httpWebRequest = (HttpWebRequest)HttpWebRequest.Create(ralnodexGatewayURL);
@@ -40,12 +39,11 @@ namespace Ralnodex.API
             // Obtem e armazena a resposta do servidor
             using WebResponse resposta = httpWebRequest.GetResponse();
             using Stream streamResposta = resposta.GetResponseStream();
-            // The reply is decoded with the machine's default ANSI code page rather than a
-            // declared charset.
-            Encoding EncodingDoStream = Encoding.Default;
-            using StreamReader streamDoResponseStream = new StreamReader(streamResposta, EncodingDoStream);
+            // The reply is decoded with Encoding.Default, UTF-8 on .NET, rather than a declared
+            // charset.
+            using StreamReader leitorResposta = new StreamReader(streamResposta, Encoding.Default);
             char[] carregaDados = new char[256];
-            int count = streamDoResponseStream.Read(carregaDados, 0, carregaDados.Length);
+            int count = leitorResposta.Read(carregaDados, 0, carregaDados.Length);
             StringBuilder respDoStreamSB = new StringBuilder();
 
             // Read returns 0 only at end of stream, so the loop collects the whole reply in
@@ -53,12 +51,10 @@ namespace Ralnodex.API
             while (count > 0)
             {
                 respDoStreamSB.Append(new String(carregaDados, 0, count));
-                count = streamDoResponseStream.Read(carregaDados, 0, carregaDados.Length);
+                count = leitorResposta.Read(carregaDados, 0, carregaDados.Length);
             }
 
-            RespostaRequisicao resposatRequisicao = ConversorResultadoGatewayXML.Parse(respDoStreamSB.ToString());
-
-            return resposatRequisicao;
+            return ConversorResultadoGatewayXML.Parse(respDoStreamSB.ToString());
         }
     }
 }

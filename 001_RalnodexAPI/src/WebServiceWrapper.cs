@@ -12,10 +12,9 @@ namespace Ralnodex.API
 		public RespostaRequisicao EnviarRequisicao(string postData, string ralnodexGatewayURL)
 		{
 			//Recupera os bytes do post
-			ASCIIEncoding encoding = new ASCIIEncoding();
 			// The message is sent as the form field "mensagem", URL-encoded in ISO-8859-1 as its
 			// declaration says, so accents, '&', '+' and '%' reach the server unaltered.
-			byte[] data = encoding.GetBytes("mensagem=" + HttpUtility.UrlEncode(postData, Encoding.Latin1));
+			byte[] data = Encoding.ASCII.GetBytes("mensagem=" + HttpUtility.UrlEncode(postData, Encoding.Latin1));
 
 			//Configura o request (HTTP)
 			HttpWebRequest request = (HttpWebRequest)WebRequest.Create(ralnodexGatewayURL);
@@ -35,8 +34,7 @@ namespace Ralnodex.API
 			using Stream responseStream = response.GetResponseStream();
 
 			//Efetua a leitura da resposta
-			Encoding ResponseEncoding = Encoding.Default;
-			using StreamReader reader = new StreamReader(responseStream, ResponseEncoding);
+			using StreamReader reader = new StreamReader(responseStream, Encoding.Default);
 
 			//Gera o buffer da resposta
 			Char[] readBuffer = new Char[256];
