@@ -146,9 +146,7 @@ namespace Ralnodex.API
             // The request XML is built only after every property above is set, because
             // ConversorGatewayXML reads Cliente, FormaPagamento and RequisicaoPagamento and would
             // fail on a null one.
-            var ws = new WebServiceWrapper();
-
-            return ws.EnviarRequisicao(new ConversorGatewayXML(this).ToString(), this.RalnodexURL);
+            return new WebServiceWrapper().EnviarRequisicao(new ConversorGatewayXML(this).ToString(), this.RalnodexURL);
         }
 
         #endregion

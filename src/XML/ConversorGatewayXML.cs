@@ -53,9 +53,7 @@ namespace Ralnodex.API.XML
         public override string ToString()
         {
             // WebServiceWrapper URL-encodes the body in ISO-8859-1, as the declaration says.
-            string xmlString = "<?xml version=\"1.0\" encoding=\"ISO-8859-1\"?>" + noRequisicaoTransacao.OuterXml;
-
-            return xmlString;
+            return "<?xml version=\"1.0\" encoding=\"ISO-8859-1\"?>" + noRequisicaoTransacao.OuterXml;
         }
     }
 }
