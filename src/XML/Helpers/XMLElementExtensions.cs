@@ -13,9 +13,9 @@ namespace Ralnodex.API.XML.Helpers
             return element.GetElementsByTagName(name)[0] as XmlElement;
         }
 
-        public static XmlElement GetUniqueElementByTagName(this XmlDocument element, string name)
+        public static XmlElement GetUniqueElementByTagName(this XmlDocument document, string name)
         {
-            return element.GetElementsByTagName(name)[0] as XmlElement;
+            return document.GetElementsByTagName(name)[0] as XmlElement;
         }
     }
 }
