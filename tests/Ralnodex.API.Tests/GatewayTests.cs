@@ -1,6 +1,7 @@
 using System.Configuration;
 using System.Globalization;
 using Ralnodex.API;
+using Ralnodex.API.Resposta;
 using RalnodexGateway;
 using Xunit;
 
@@ -39,10 +40,10 @@ namespace Ralnodex.API.Tests
         }
 
         [Theory]
-        [InlineData("1001", "123", false, "4")]
-        [InlineData("1001", "123", true, "6")]
-        [InlineData("1001", "", false, "4")] // no security code: indicador 0 reaches the gateway
-        [InlineData("Pedido nº 1001 & 2+3", "123", false, "4")] // the form body keeps accents, & and +
+        [InlineData("1001", "123", false, StatusResposta.AUTORIZADO)]
+        [InlineData("1001", "123", true, StatusResposta.CAPTURADO)]
+        [InlineData("1001", "", false, StatusResposta.AUTORIZADO)] // no security code: indicador 0 reaches the gateway
+        [InlineData("Pedido nº 1001 & 2+3", "123", false, StatusResposta.AUTORIZADO)] // the form body keeps accents, & and +
         public void AutorizaVenda(string numeroUnico, string codigoSeguranca, bool capturar, string status)
         {
             RespostaRequisicao resposta = Autorizar(numeroUnico, "4111111111111111", codigoSeguranca, capturar);
